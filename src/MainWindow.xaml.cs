@@ -55,7 +55,7 @@ namespace WpfApplication1
             // its set size before export, or it would render with no layout.
             chart.Measure(new Size(chart.Width, chart.Height));
             chart.Arrange(new Rect(new Point(0, 0), chart.DesiredSize));
-            chart.ExportToImage(stream, new System.Windows.Media.Imaging.PngBitmapEncoder());
+            chart.ExportToImage(stream, new PngBitmapEncoder());
             // Closes the stream after export, so the caller must not use it afterwards. The
             // dialog's OpenFile stream is released only here.
             stream.Close();
