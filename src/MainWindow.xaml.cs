@@ -1,11 +1,9 @@
 using System;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Charting;
 using Microsoft.Win32;
-using System.Windows.Media.Animation;
 using System.IO;
 
 namespace WpfApplication1
